@@ -3,6 +3,7 @@
 // Sent, Subject, Body and whatever else it carries. A .msg file is the item's element on its own.
 using System;
 using System.Collections;
+using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
@@ -81,7 +82,7 @@ namespace Redemption
 
         public void Import(string path, rdoSaveAsType type)
         {
-            Element.ReplaceAttributes(XElement.Load(path).Attributes());
+            Element.ReplaceAttributes(XElement.Parse(File.ReadAllText(path)).Attributes());
         }
 
         /// <summary>An item made by Items.Add joins its folder here.</summary>

@@ -21,6 +21,7 @@ namespace Redemption
         private RDOStores stores;
         private XDocument mailbox;
         private string mailboxPath;
+        private bool mailboxChanged;
 
         public bool LoggedOn
         {
@@ -52,6 +53,7 @@ namespace Redemption
             if (!File.Exists(path))
                 throw new COMException("The server " + server + " has no mailbox for " + user);
             mailbox = XDocument.Load(path);
+            mailbox.Changed += (sender, e) => mailboxChanged = true;
             mailboxPath = path;
             Logon();
             foreach (XElement store in mailbox.Root.Elements("store"))
@@ -61,8 +63,9 @@ namespace Redemption
         /// <summary>What was deleted from the mailbox reaches its file here.</summary>
         public void Logoff()
         {
-            if (mailbox != null)
+            if (mailboxChanged)
                 mailbox.Save(mailboxPath);
+            mailboxChanged = false;
             mailbox = null;
             stores = null;
         }
