@@ -246,7 +246,6 @@ namespace PrinoVex.ExportImportMigration
             // 
             // MainForm
             // 
-            this.AcceptButton = this.btnExport;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(484, 287);
