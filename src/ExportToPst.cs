@@ -90,6 +90,7 @@ namespace PrinoVex.ExportImportMigration
                 // and the cleanup are all skipped.
                 if (CreatePst(name))// Create Pst file with subtitle accordingly
                 {
+                    AddInitialRow(name);
                     // The Dumpster folder must exist before the export, because
                     // CreateDumpsterSubFolder adds its folders under it.
                     if (includeDumpster)
@@ -1113,9 +1114,8 @@ namespace PrinoVex.ExportImportMigration
                         // The final totals go into the completed grid before the row leaves the
                         // current grid.
                         statusReport.grdvwComplete.Rows.Add(name, mailCount.ToString(), contactCount.ToString(), calendarCount.ToString(), journalCount.ToString(), taskCount.ToString(), noteCount.ToString());
-                        // A row is removed while the rows are being enumerated. That breaks the
-                        // enumeration, and the catch below then logs it.
                         statusReport.grdvwCurrent.Rows.Remove(row);
+                        break;
                     }
                 }
             }
