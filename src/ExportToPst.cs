@@ -982,7 +982,7 @@ namespace PrinoVex.ExportImportMigration
         {
             try
             {
-                this.statusReport.grdvwCurrent.Rows.Add(name, Resources.Waiting, Resources.Waiting, Resources.Waiting, Resources.Waiting, Resources.Waiting);
+                this.statusReport.grdvwCurrent.Rows.Add(name, Resources.Waiting, Resources.Waiting, Resources.Waiting, Resources.Waiting, Resources.Waiting, Resources.Waiting);
             }
             catch (Exception ex)
             {
