@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using log4net;
 using log4net.Appender;
+using log4net.Config;
 using PrinoVex.ExportImportMigration;
 using Xunit;
 
@@ -88,10 +89,14 @@ namespace PrinoVex.ExportMigration.Tests
             return folder.Elements("item").Select(item => (string)item.Attribute("Subject")).ToArray();
         }
 
-        /// <summary>The log file that App.config's log4net section names.</summary>
+        /// <summary>The log file that App.config's log4net section names, configured as ExportToPst does.</summary>
         private static string LogFile
         {
-            get { return LogManager.GetRepository().GetAppenders().OfType<FileAppender>().Single().File; }
+            get
+            {
+                XmlConfigurator.Configure();
+                return LogManager.GetRepository().GetAppenders().OfType<FileAppender>().Single().File;
+            }
         }
 
         private static string LogSince(long start)
