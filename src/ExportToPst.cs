@@ -1579,10 +1579,10 @@ namespace PrinoVex.ExportImportMigration
                     dumpsterTarget = dumpsterFolder.Folders.Add(folder.Name, rdoDefaultFolders.olFolderInbox);
                     foreach (RDOMail deletedMail in deletedItems)
                     {
-                        CopyMail(deletedMail, dumpsterTarget);
+                        bool copied = CopyMail(deletedMail, dumpsterTarget);
                         // In delete mode each recoverable item is removed for good once it has
                         // been copied.
-                        if (deleteMode == 1)
+                        if (deleteMode == 1 && copied)
                             deletedMail.Delete(redDeleteFlags.dfHardDelete);
                     }
                    
@@ -1893,9 +1893,9 @@ namespace PrinoVex.ExportImportMigration
                             res1 += 1;
 
                             // The copy is made before the hard delete. CopyMail logs its own
-                            // failures and does not throw, so a failed copy does not stop the
-                            // delete that follows.
-                            CopyMail(mail, targetFolder);
+                            // failures and returns false, and then the item stays on the server.
+                            if (!CopyMail(mail, targetFolder))
+                                continue;
 
                             try
                             {
@@ -2036,7 +2036,7 @@ namespace PrinoVex.ExportImportMigration
         #endregion
         #region copyMail
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void CopyMail(RDOMail mail, RDOFolder folder)
+        private bool CopyMail(RDOMail mail, RDOFolder folder)
         {
             try
             {
@@ -2069,11 +2069,13 @@ namespace PrinoVex.ExportImportMigration
                     newMail.Sent = true;
                     newMail.Save();
                 }
+                return true;
             }
             catch (Exception ex)
             {
                 Logger.Error("ExportToPst    ->  copyMail    ->  " + ex.StackTrace + Environment.NewLine + ex.Message);
             }
+            return false;
         }
         #endregion
         #region iterateMailboxfolders
