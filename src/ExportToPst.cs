@@ -2005,8 +2005,8 @@ namespace PrinoVex.ExportImportMigration
             RDOFolder folder = null;
             try
             {
-                // This loop only ends when Add returns a non-null folder. If Add keeps throwing
-                // for reasons other than the name, it never ends.
+                // This loop ends when Add returns a non-null folder, or after 99 tries when
+                // Add keeps throwing for reasons other than the name; then null is returned.
                 do
                 {
                     try
@@ -2024,7 +2024,7 @@ namespace PrinoVex.ExportImportMigration
                         // appends 1 and the next appends 2.
                         name = name + suffix++;
                     }
-                } while (created == false);
+                } while (created == false && suffix < 100);
             }
             catch (Exception ex)
             {
