@@ -2049,9 +2049,9 @@ namespace PrinoVex.ExportImportMigration
                     && mail.MessageClass != "IPM.TaskRequest" && mail.MessageClass != "IPM.TaskRequest.Update"
                     && mail.MessageClass != "IPM.Contact" )
                 {
-                    // Every item on this path uses the same file next to the executable. Two
+                    // Every item on this path uses the same file in the user's temp folder. Two
                     // exports running at once would overwrite each other's file.
-                    var msgFileToExport = System.Windows.Forms.Application.StartupPath + "\\import.msg";
+                    var msgFileToExport = Path.Combine(Path.GetTempPath(), "import.msg");
                     mail.SaveAs(msgFileToExport, rdoSaveAsType.olMSG);
                     var newItem = destination.Items.Add(destination.DefaultItemType);
                     newItem.Import(msgFileToExport, rdoSaveAsType.olMSG);

@@ -9,7 +9,7 @@ using log4net.Config;
 using PrinoVex.ExportImportMigration;
 using Xunit;
 
-// The forms, ConversionState and CopyMail's .msg file are shared: one test at a time.
+// The forms, ConversionState and CopyMail's .msg file in the temp folder are shared: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PrinoVex.ExportMigration.Tests
