@@ -289,8 +289,9 @@ namespace PrinoVex.ExportImportMigration
                         catch (Exception)
                         {
                             // If Add fails, for example because the folder already exists under
-                            // this parent, the folder is looked up by its path in the PST session.
-                            this.foundFolder = this.pstSession.GetFolderFromPath(folderPath);
+                            // this parent, the folder is looked up in the PST session by its path
+                            // with the PST's name put back after the leading backslashes.
+                            this.foundFolder = this.pstSession.GetFolderFromPath("\\\\" + pstStore.Name + folderPath.Substring(2));
                         }
                     }
                     current = foundFolder;
