@@ -1181,8 +1181,7 @@ namespace PrinoVex.ExportImportMigration
                     return;
                 }
                 // Every store except public folders is exported into the same PST. The row is
-                // moved to the completed grid after each store. After the first store the name no
-                // longer matches a row, so later moves find nothing to move.
+                // moved to the completed grid once all of them are done.
                 foreach (RDOStore store in exchangeSession.Stores)
                 {
                     if (store.StoreKind != TxStoreKind.skPublicFolders)
@@ -1263,7 +1262,6 @@ namespace PrinoVex.ExportImportMigration
                                 }
 
                             }
-                            this.statusReport.Invoke(new RemoveRowHandler(RemoveRowStatus), new object[] { name });
 
 
                         }
@@ -1274,6 +1272,7 @@ namespace PrinoVex.ExportImportMigration
                         }
                     }
                 }
+                this.statusReport.Invoke(new RemoveRowHandler(RemoveRowStatus), new object[] { name });
             }
             catch (Exception ex)
             {
