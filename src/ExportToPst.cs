@@ -86,8 +86,8 @@ namespace PrinoVex.ExportImportMigration
                  serverName = server;
                  outputFolder = folder;
                 
-                // Nothing else runs when the PST cannot be created. The Exchange logon, the save
-                // and the cleanup are all skipped.
+                // Nothing else runs when the PST cannot be created. The Exchange logon and the save
+                // are skipped, and only the PST session is logged off and released.
                 if (CreatePst(name))// Create Pst file with subtitle accordingly
                 {
                     AddInitialRow(name);
@@ -116,6 +116,11 @@ namespace PrinoVex.ExportImportMigration
                         exchangeSession.Logoff();
                     if (pstSession.LoggedOn)
                         pstSession.Logoff();
+                    ReleaseResources();
+                }
+                else if (pstSession != null && pstSession.LoggedOn)
+                {
+                    pstSession.Logoff();
                     ReleaseResources();
                 }
             }
@@ -189,13 +194,13 @@ namespace PrinoVex.ExportImportMigration
             catch (COMException mErr)
             {
                 // The alert is shown only once across all mailboxes in the run.
-                // ConversionState.AlertShown is set under syncRoot for that reason.
-                if (!ConversionState.AlertShown)
+                // ConversionState.AlertShown is checked and set under syncRoot for that reason.
+                lock (syncRoot)
                 {
-                    Util.ShowAlert(MainForm.Instance.AlertOwner, "Error", "Microsoft outlook account not configured properly", Choice.OK, IconType.ERROR);
-                    lock (syncRoot)
+                    if (!ConversionState.AlertShown)
                     {
                         ConversionState.AlertShown = true;
+                        Util.ShowAlert(MainForm.Instance.AlertOwner, "Error", "Microsoft outlook account not configured properly", Choice.OK, IconType.ERROR);
                     }
                 }
                 Logger.Error("ExportToPstUsrCntrl class btnLogOn_Click() : " + mErr.Message);
