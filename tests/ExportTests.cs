@@ -132,6 +132,8 @@ namespace PrinoVex.ExportMigration.Tests
             XElement meeting = Folder("alice", "Inbox").Elements("item").Last();
             Assert.Equal("IPM.Schedule.Meeting.Request", (string)meeting.Attribute("MessageClass"));
             Assert.Equal("Room 4, Tuesday at ten.", (string)meeting.Attribute("Body"));
+            // ...and writes nothing beside the program, whose folder the user may not be able to write to.
+            Assert.False(File.Exists(Path.Combine(Application.StartupPath, "import.msg")));
             Assert.Equal(new[] { "Dentist" }, Subjects(Folder("alice", "Calendar")));
             Assert.Equal("bob@example.org", (string)Folder("alice", "Contacts").Elements("item").First().Attribute("Email1Address"));
             Assert.Equal(new[] { "Send the report" }, Subjects(Folder("alice", "Tasks")));
