@@ -370,7 +370,7 @@ namespace PrinoVex.ExportImportMigration
             {
                 if (includeContacts)
                 {
-                    int res1 = 1;
+                    int itemNumber = 1;
                     int itemCount = folder.Items.Count;
                     RDOMail mail = null;
                     if (folder.Items.Count > 0)
@@ -384,7 +384,7 @@ namespace PrinoVex.ExportImportMigration
                                 {
                                     // The demo limit is checked before the copy, so at most 50
                                     // items are copied per folder.
-                                    if (isDemo && res1 > 50)
+                                    if (isDemo && itemNumber > 50)
                                         break;
                                     // Contacts are copied with CopyTo directly, not through
                                     // CopyMail's .msg round trip.
@@ -399,7 +399,7 @@ namespace PrinoVex.ExportImportMigration
                                         Logger.Error("ExportToPst Class ExportContacts() [UPDATING LISTVIEW]: " + ex.Message);
                                         Logger.Error("Stack Strace ::" + ex.StackTrace);
                                     }
-                                    res1 =  res1 + 1;
+                                    itemNumber =  itemNumber + 1;
                                 }
                             }
                             catch (Exception ex)
@@ -511,7 +511,7 @@ namespace PrinoVex.ExportImportMigration
             {
                 if (includeCalendar)
                 {
-                    int res1 = 1;
+                    int itemNumber = 1;
                     int itemCount = folder.Items.Count;
                     RDOMail mail = null;
                     if (folder.Items.Count > 0)
@@ -523,7 +523,7 @@ namespace PrinoVex.ExportImportMigration
                                 mail = (RDOMail)folder.Items[index];
                                 if (mail != null)
                                 {
-                                    if (isDemo && res1 > 50)
+                                    if (isDemo && itemNumber > 50)
                                         break;
                                     mail.CopyTo(targetFolder);
                                     calendarCount =  calendarCount + 1;
@@ -532,7 +532,7 @@ namespace PrinoVex.ExportImportMigration
                                         statusReport.Invoke(new CalendarStatusHandler(UpdateCalendarStatus), new object[] { calendarCount.ToString(), name });
                                     }
                                     catch (Exception) { }
-                                    res1 =  res1 + 1;
+                                    itemNumber =  itemNumber + 1;
                                 }
 
                             }
@@ -655,7 +655,7 @@ namespace PrinoVex.ExportImportMigration
             {
                     if (includeJournal)
                     {
-                        int res1 = 1;
+                        int itemNumber = 1;
                         int itemCount = folder.Items.Count;
                         RDOMail mail = null;
                         if (folder.Items.Count > 0)
@@ -667,7 +667,7 @@ namespace PrinoVex.ExportImportMigration
                                     mail = (RDOMail)folder.Items[index];
                                     if (mail != null)
                                     {
-                                        if (isDemo && res1 > 50)
+                                        if (isDemo && itemNumber > 50)
                                             break;
                                         mail.CopyTo(targetFolder);
                                         journalCount =  journalCount + 1;
@@ -680,7 +680,7 @@ namespace PrinoVex.ExportImportMigration
                                             Logger.Error("ExportToPst Class ExportJournal() [UPDATING LISTVIEW]: " + ex.Message);
                                             Logger.Error("Stack Strace ::" + ex.StackTrace);
                                         }
-                                        res1 =  res1 + 1;
+                                        itemNumber =  itemNumber + 1;
                                     }
 
                                 }
@@ -733,7 +733,7 @@ namespace PrinoVex.ExportImportMigration
             {
                     if (includeTasks)
                     {
-                        int res1 = 1;
+                        int itemNumber = 1;
                         int itemCount = folder.Items.Count;
                         RDOMail mail = null;
                         if (folder.Items.Count > 0)
@@ -745,7 +745,7 @@ namespace PrinoVex.ExportImportMigration
                                     mail = (RDOMail)folder.Items[index];
                                     if (mail != null)
                                     {
-                                        if (isDemo && res1 > 50)
+                                        if (isDemo && itemNumber > 50)
                                             break;
                                         mail.CopyTo(targetFolder);
                                         taskCount =  taskCount + 1;
@@ -758,7 +758,7 @@ namespace PrinoVex.ExportImportMigration
                                             Logger.Error("ExportToPst Class ExportTasks() [UPDATING LISTVIEW]: " + ex.Message);
                                             Logger.Error("Stack Strace ::" + ex.StackTrace);
                                         }
-                                        res1 =  res1 + 1;
+                                        itemNumber =  itemNumber + 1;
                                     }
 
                                 }
@@ -811,7 +811,7 @@ namespace PrinoVex.ExportImportMigration
             {
                 if (includeNotes)
                 {
-                    int res1 = 1;
+                    int itemNumber = 1;
                     int itemCount = folder.Items.Count;
                     RDOMail mail = null;
                     if (folder.Items.Count > 0)
@@ -823,7 +823,7 @@ namespace PrinoVex.ExportImportMigration
                                 mail = (RDOMail)folder.Items[index];
                                 if (mail != null)
                                 {
-                                    if (isDemo && res1 > 50)
+                                    if (isDemo && itemNumber > 50)
                                         break;
                                     mail.CopyTo(targetFolder);
                                     noteCount =  noteCount + 1;
@@ -836,7 +836,7 @@ namespace PrinoVex.ExportImportMigration
                                         Logger.Error("ExportToPst Class ExportNotes() [UPDATING LISTVIEW]: " + ex.Message);
                                         Logger.Error("Stack Strace ::" + ex.StackTrace);
                                     }
-                                    res1 =  res1 + 1;
+                                    itemNumber =  itemNumber + 1;
 
                                 }
                             }
@@ -1744,7 +1744,7 @@ namespace PrinoVex.ExportImportMigration
         {
             try
             {
-                int res1 = 1;
+                int itemNumber = 1;
                 int itemCount = folder.Items.Count;
                 RDOMail mail = null;
                 if (folder.Items.Count > 0)
@@ -1771,7 +1771,7 @@ namespace PrinoVex.ExportImportMigration
                                 #endregion
                                 // Demo mode exports at most 50 items per folder, counted
                                 // separately in each folder.
-                                if (isDemo && res1 > 50)
+                                if (isDemo && itemNumber > 50)
                                     break;
                             #region clone mails from public folder to PST
                                 
@@ -1786,7 +1786,7 @@ namespace PrinoVex.ExportImportMigration
                                     Logger.Error("ExportToPst Class ExportMails() [UPDATING LISTVIEW]: " + ex.Message);
                                     Logger.Error("Stack Strace ::" + ex.StackTrace);
                                 }
-                                res1 += 1;
+                                itemNumber += 1;
                             #endregion
                             }
                         }
@@ -1865,7 +1865,7 @@ namespace PrinoVex.ExportImportMigration
         {
             try
             {
-                int res1 = 1;
+                int itemNumber = 1;
                 int itemCount = folder.Items.Count;
                 RDOMail mail = null;
                 int i = 1;
@@ -1891,11 +1891,11 @@ namespace PrinoVex.ExportImportMigration
                             }
                             #endregion
 
-                            if (isDemo && res1 > 50)
+                            if (isDemo && itemNumber > 50)
                                 break;
                             // The demo counter goes up before the copy and the delete. A failed
                             // copy or delete still uses up one of the 50 demo slots.
-                            res1 += 1;
+                            itemNumber += 1;
 
                             // The copy is made before the hard delete. CopyMail logs its own
                             // failures and returns false, and then the item stays on the server.
