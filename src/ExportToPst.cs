@@ -1213,42 +1213,42 @@ namespace PrinoVex.ExportImportMigration
                                 Logger.Error("ExportToPst Class logonToExchangeMailbox() migrating root mails: " + ex.Message);
                                 Logger.Error("Stack Strace ::" + ex.StackTrace);
                             }
-                            RDOFolder rc = null;
+                            RDOFolder childFolder = null;
                             int folderCount = currentStore.IPMRootFolder.Folders.Count;
                             for (int index = 1; index <= folderCount; index++)
                             {
                                 try
                                 {
-                                    rc = currentStore.IPMRootFolder.Folders[index];
+                                    childFolder = currentStore.IPMRootFolder.Folders[index];
                                     try
                                     {
-                                        if (rc != null)
+                                        if (childFolder != null)
                                         {
-                                            switch (rc.DefaultItemType)
+                                            switch (childFolder.DefaultItemType)
                                             {
                                                 case MailItem:
                                                     if (includeMails)
-                                                        ExportFolderIteration(rc, name);
+                                                        ExportFolderIteration(childFolder, name);
                                                     break;
                                                 case AppointmentItem:
                                                     if (includeCalendar)
-                                                        ExportCalendarFolderIteration(rc, name);
+                                                        ExportCalendarFolderIteration(childFolder, name);
                                                     break;
                                                 case ContactItem:
                                                     if (includeContacts)
-                                                        ExportContactFolderIteration(rc, name);
+                                                        ExportContactFolderIteration(childFolder, name);
                                                     break;
                                                 case TaskItem:
                                                     if (includeTasks)
-                                                        ExportTaskFolderIteration(rc, name);
+                                                        ExportTaskFolderIteration(childFolder, name);
                                                     break;
                                                 case JournalItem:
                                                     if (includeJournal)
-                                                        ExportJournalFolderIteration(rc, name);
+                                                        ExportJournalFolderIteration(childFolder, name);
                                                     break;
                                                 case NoteItem:
                                                     if (includeNotes)
-                                                        ExportNotesFolderIteration(rc, name);
+                                                        ExportNotesFolderIteration(childFolder, name);
                                                     break;
                                             }
                                         }
@@ -1338,15 +1338,15 @@ namespace PrinoVex.ExportImportMigration
                 if (folder.Folders.Count > 0)
                 {
                     int folderCount = folder.Folders.Count;
-                    RDOFolder rc = null;
+                    RDOFolder childFolder = null;
                     for (int index = 1; index <= folderCount; index++)
                     {
                         try
                         {
-                            rc = folder.Folders[index];
-                            if (rc != null)
+                            childFolder = folder.Folders[index];
+                            if (childFolder != null)
                             {
-                                ExportJournalFolderIteration(rc, name);
+                                ExportJournalFolderIteration(childFolder, name);
                             }
                         }
                         catch (Exception ex)
@@ -1375,15 +1375,15 @@ namespace PrinoVex.ExportImportMigration
                 if (folder.Folders.Count > 0)
                 {
                     int folderCount = folder.Folders.Count;
-                    RDOFolder rc = null;
+                    RDOFolder childFolder = null;
                     for (int index = 1; index <= folderCount; index++)
                     {
                         try
                         {
-                            rc = folder.Folders[index];
-                            if (rc != null)
+                            childFolder = folder.Folders[index];
+                            if (childFolder != null)
                             {
-                                ExportTaskFolderIteration(rc, name);
+                                ExportTaskFolderIteration(childFolder, name);
                             }
                         }
                         catch (Exception ex)
@@ -1410,15 +1410,15 @@ namespace PrinoVex.ExportImportMigration
                 if (folder.Folders.Count > 0)
                 {
                     int folderCount = folder.Folders.Count;
-                    RDOFolder rc = null;
+                    RDOFolder childFolder = null;
                     for (int index = 1; index <= folderCount; index++)
                     {
                         try
                         {
-                            rc = folder.Folders[index];
-                            if (rc != null)
+                            childFolder = folder.Folders[index];
+                            if (childFolder != null)
                             {
-                                ExportContactFolderIteration(rc, name);
+                                ExportContactFolderIteration(childFolder, name);
                             }
                         }
                         catch (Exception ex)
@@ -1445,15 +1445,15 @@ namespace PrinoVex.ExportImportMigration
                 if (folder.Folders.Count > 0)
                 {
                     int folderCount = folder.Folders.Count;
-                    RDOFolder rc = null;
+                    RDOFolder childFolder = null;
                     for (int index = 1; index <= folderCount; index++)
                     {
                         try
                         {
-                            rc = folder.Folders[index];
-                            if (rc != null)
+                            childFolder = folder.Folders[index];
+                            if (childFolder != null)
                             {
-                                ExportCalendarFolderIteration(rc, name);
+                                ExportCalendarFolderIteration(childFolder, name);
                             }
                         }
                         catch (Exception ex)
@@ -1480,15 +1480,15 @@ namespace PrinoVex.ExportImportMigration
                 if (folder.Folders.Count > 0)
                 {
                     int folderCount = folder.Folders.Count;
-                    RDOFolder rc = null;
+                    RDOFolder childFolder = null;
                     for (int index = 1; index <= folderCount; index++)
                     {
                         try
                         {
-                            rc = folder.Folders[index];
-                            if (rc != null)
+                            childFolder = folder.Folders[index];
+                            if (childFolder != null)
                             {
-                                ExportNotesFolderIteration(rc, name);
+                                ExportNotesFolderIteration(childFolder, name);
                             }
                         }
                         catch (Exception ex)
@@ -1522,15 +1522,15 @@ namespace PrinoVex.ExportImportMigration
                 if (folder.Folders.Count > 0)
                 {
                     int folderCount = folder.Folders.Count;
-                    RDOFolder rc = null;
+                    RDOFolder childFolder = null;
                     for (int index = 1; index <= folderCount; index++)
                     {
                         try
                         {
-                            rc = folder.Folders[index];
-                            if (rc != null)
+                            childFolder = folder.Folders[index];
+                            if (childFolder != null)
                             {
-                                ExportFolderIteration(rc, name);
+                                ExportFolderIteration(childFolder, name);
                                
                             }
                         }
@@ -1617,9 +1617,9 @@ namespace PrinoVex.ExportImportMigration
                     RDOMail item = folder.Items[index];
                     item.Delete(redDeleteFlags.dfHardDelete);
                 }
-                foreach (RDOFolder rc in folder.Folders)
+                foreach (RDOFolder childFolder in folder.Folders)
                 {
-                    DeleteMailboxFolderMails(rc);
+                    DeleteMailboxFolderMails(childFolder);
                 }
 
             }
@@ -2089,15 +2089,15 @@ namespace PrinoVex.ExportImportMigration
         {
             try
             {
-                foreach (RDOFolder rc in folder.Folders)
+                foreach (RDOFolder childFolder in folder.Folders)
                 {
                     // Only mail folders are added as search containers. The recursion still goes
                     // down through folders of any type.
-                    if (rc.DefaultItemType == MailItem)
-                        searchFolder.SearchContainers.Add(rc);
-                    if (rc.Folders.Count > 0)
+                    if (childFolder.DefaultItemType == MailItem)
+                        searchFolder.SearchContainers.Add(childFolder);
+                    if (childFolder.Folders.Count > 0)
                     {
-                        IterateMailboxFolders(rc);
+                        IterateMailboxFolders(childFolder);
                     }
                 }
             }
