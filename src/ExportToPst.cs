@@ -241,7 +241,6 @@ namespace PrinoVex.ExportImportMigration
                 // and the PST code is left to fail on it.
                 for (int number = 1; number < 100; number++)
                 {
-                    newName = null;
                     newName = name + "(" + number + ")";
                     if (!File.Exists(Path.Combine(folder, newName + ".pst")))
                         break;
@@ -273,7 +272,7 @@ namespace PrinoVex.ExportImportMigration
                     // Cleared on each segment, because GetFolderInstance only writes foundFolder
                     // when it finds a match.
                     this.foundFolder = null;
-                    var value = parts[i].ToString();
+                    var value = parts[i];
                     folderPath = folderPath + "\\" + value;
                     // The search always starts from the PST root, not from current, because the
                     // path being compared is the full path from the root.
@@ -379,7 +378,7 @@ namespace PrinoVex.ExportImportMigration
                         {
                             try
                             {
-                                mail = (RDOMail)folder.Items[index];
+                                mail = folder.Items[index];
                                 if (mail != null)
                                 {
                                     // The demo limit is checked before the copy, so at most 50
@@ -520,7 +519,7 @@ namespace PrinoVex.ExportImportMigration
                         {
                             try
                             {
-                                mail = (RDOMail)folder.Items[index];
+                                mail = folder.Items[index];
                                 if (mail != null)
                                 {
                                     if (isDemo && itemNumber > 50)
@@ -664,7 +663,7 @@ namespace PrinoVex.ExportImportMigration
                             {
                                 try
                                 {
-                                    mail = (RDOMail)folder.Items[index];
+                                    mail = folder.Items[index];
                                     if (mail != null)
                                     {
                                         if (isDemo && itemNumber > 50)
@@ -742,7 +741,7 @@ namespace PrinoVex.ExportImportMigration
                             {
                                 try
                                 {
-                                    mail = (RDOMail)folder.Items[index];
+                                    mail = folder.Items[index];
                                     if (mail != null)
                                     {
                                         if (isDemo && itemNumber > 50)
@@ -820,7 +819,7 @@ namespace PrinoVex.ExportImportMigration
                         {
                             try
                             {
-                                mail = (RDOMail)folder.Items[index];
+                                mail = folder.Items[index];
                                 if (mail != null)
                                 {
                                     if (isDemo && itemNumber > 50)
@@ -1009,7 +1008,7 @@ namespace PrinoVex.ExportImportMigration
                     // Rows are matched by the mailbox name in column 0. Columns 1 to 6 hold mail,
                     // contact, calendar, journal, task and note counts.
                     if (row.Cells[0].Value.ToString() == name)
-                        row.Cells[1].Value = count.ToString();
+                        row.Cells[1].Value = count;
                 }
             }
             catch (Exception ex)
@@ -1027,7 +1026,7 @@ namespace PrinoVex.ExportImportMigration
                 foreach (DataGridViewRow row in statusReport.grdvwCurrent.Rows)
                 {
                     if (row.Cells[0].Value.ToString() == name)
-                        row.Cells[2].Value = count.ToString();
+                        row.Cells[2].Value = count;
                 }
             }
             catch (Exception ex)
@@ -1045,7 +1044,7 @@ namespace PrinoVex.ExportImportMigration
                 foreach (DataGridViewRow row in statusReport.grdvwCurrent.Rows)
                 {
                     if (row.Cells[0].Value.ToString() == name)
-                        row.Cells[3].Value = count.ToString();
+                        row.Cells[3].Value = count;
                 }
             }
             catch (Exception ex)
@@ -1063,7 +1062,7 @@ namespace PrinoVex.ExportImportMigration
                 foreach (DataGridViewRow row in statusReport.grdvwCurrent.Rows)
                 {
                     if (row.Cells[0].Value.ToString() == name)
-                        row.Cells[4].Value = count.ToString();
+                        row.Cells[4].Value = count;
                 }
             }
             catch (Exception ex)
@@ -1081,7 +1080,7 @@ namespace PrinoVex.ExportImportMigration
                 foreach (DataGridViewRow row in statusReport.grdvwCurrent.Rows)
                 {
                     if (row.Cells[0].Value.ToString() == name)
-                        row.Cells[5].Value = count.ToString();
+                        row.Cells[5].Value = count;
                 }
             }
             catch (Exception ex)
@@ -1099,7 +1098,7 @@ namespace PrinoVex.ExportImportMigration
                 foreach (DataGridViewRow row in statusReport.grdvwCurrent.Rows)
                 {
                     if (row.Cells[0].Value.ToString() == name)
-                        row.Cells[6].Value = count.ToString();
+                        row.Cells[6].Value = count;
                 }
             }
             catch (Exception ex)
@@ -1754,7 +1753,7 @@ namespace PrinoVex.ExportImportMigration
                     {
                         try
                         {
-                            mail = (RDOMail)folder.Items[index];
+                            mail = folder.Items[index];
                             if (mail != null)
                             {
                                 #region date filter mails from public folder
@@ -1878,7 +1877,7 @@ namespace PrinoVex.ExportImportMigration
                 {
                     try
                     {
-                        mail = (RDOMail)folder.Items[i];
+                        mail = folder.Items[i];
                         if (mail != null)
                         {
                             #region date filter mails from public folder
